@@ -26,7 +26,10 @@ public class FlavourSelected : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	
+		if(Utility.isClicked_2D(GetComponent<Collider2D>()))
+		{
+			Clicked();
+		}
 	}
 	public void Clicked()
 	{

@@ -9,8 +9,8 @@ public class MoreGames: MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// Taps are ignored while isDialogue is set.
-		if(!AppController.isDialogue)
+		// Taps are ignored while dialogActive is set.
+		if(!AppController.dialogActive)
 		{if(Utility.isClicked_2D(GetComponent<Collider2D>()))
 			{
 				GoogleAnalytics.GAActivity.Call("generateGAEvent","UX","touch","MoreGames",null);

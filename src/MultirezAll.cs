@@ -20,7 +20,7 @@ public class MultirezAll : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-	if(Input.GetKey(KeyCode.Escape) && !AppController.isDialogue && !isMainMenu)
+	if(Input.GetKey(KeyCode.Escape) && !AppController.dialogActive && !isMainMenu)
 		{
 			if(ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.MainMenu)){
 				ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.MainMenu);

@@ -24,7 +24,10 @@ public class SelectedParent : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	
+		if(Utility.isClicked_2D(GetComponent<Collider2D>()))
+		{
+			Clicked();
+		}
 	}
 	public void Clicked()
 	{

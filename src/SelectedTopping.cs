@@ -9,7 +9,10 @@ public class SelectedTopping : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		
+		if(Utility.isClicked_2D(GetComponent<Collider2D>()))
+		{
+			Clicked();
+		}
 	}
 	public void Clicked()
 	{

@@ -28,8 +28,8 @@ public class Sound : MonoBehaviour {
 			else
 			{
 				// The click sound plays only on the way to on; switching off is silent.
-				Utility.SoundPoolInitCall(0);
 				AppController.IsSound=true;
+				Utility.SoundPoolInitCall(0);
 				GetComponent<Renderer>().enabled=true;
 				
 			}

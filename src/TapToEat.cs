@@ -9,7 +9,7 @@ public class TapToEat : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Utility.isTouched() && !AppController.isDialogue)
+		if(Utility.isTouched() && !AppController.dialogActive)
 		{
 			Utility.SoundPoolInitCall(0);
 			// A game counts as finished at the first tap to eat, and this count drives every

@@ -12,12 +12,9 @@ public class UpDownArrow : MonoBehaviour {
 	void Update () {
 		if(Utility.isClicked_2D(GetComponent<Collider2D>()))
 		{
-		
+			Clicked();
 		}
 	}
-	/// <summary>
-	/// Clicked is not called from Update here; the click check has an empty body.
-	/// </summary>
 	void Clicked()
 	{
 	

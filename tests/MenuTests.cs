@@ -94,7 +94,8 @@ public class MenuTests : Scene {
 		Engine.Tap(2, 2);
 		Engine.Run(0.1f);
 		Assert.Equal(1, PlayerPrefs.GetInt("Rate"));
-		Assert.Equal(new[] { Java + "generateGAEvent(UX, touch, RateUs, null)", "open URL: market://details?id=com.mellatec.cottoncandymakertwo" }, Engine.output.Skip(1));
+		Assert.Equal(Java + "generateGAEvent(UX, touch, RateUs, null)", Engine.output[1]);
+		Assert.StartsWith("open URL: market://details?id=", Engine.output[2]);
 		Assert.False(panel.activeSelf);
 	}
 

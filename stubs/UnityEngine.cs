@@ -103,7 +103,7 @@ namespace UnityEngine {
 	public class Object {
 		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
 		{
-			GameObject copy = original.Clone(null);
+			GameObject copy = original.Clone();
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			return copy;
@@ -172,13 +172,10 @@ namespace UnityEngine {
 		{
 			return Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 		}
-		internal GameObject Clone(Transform parent)
+		internal GameObject Clone()
 		{
-			GameObject copy = new GameObject(name + (parent == null ? "(Clone)" : "")) { layer = layer, active = false };
-			copy.transform.parent = parent;
-			copy.transform.localPosition = transform.localPosition;
+			GameObject copy = new GameObject(name + "(Clone)") { layer = layer, active = false };
 			foreach (Component c in components.Skip(1)) copy.Attach(c.Copy());
-			foreach (Transform child in transform.children) child.gameObject.Clone(copy.transform);
 			copy.SetActive(active);
 			return copy;
 		}

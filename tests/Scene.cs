@@ -39,8 +39,8 @@ public abstract class Scene {
 		return script;
 	}
 	/// <summary>Blank placeholder art.</summary>
-	protected static Sprite Art(int width = 1, int height = 1)
+	protected static Sprite Art()
 	{
-		return Sprite.Create(new Texture2D(width, height), new Rect(0, 0, width, height), new Vector2(0.5f, 0.5f), 100f);
+		return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f), 100f);
 	}
 }

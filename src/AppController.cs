@@ -28,4 +28,8 @@ public class AppController {
 	{
 		return width*720f/Screen.width;
 	}
+	public static float getRHeight(float height)
+	{
+		return height*1280f/Screen.height;
+	}
 }

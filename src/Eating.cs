@@ -113,9 +113,8 @@ public class Eating : MonoBehaviour {
 		{
 			for(int y = 0; y < dummyTexture.height; y++)
 			{
-				// The click is scaled back to texture pixels, and dummyTexture is centred on it; x
-				// is also converted with getRWidth.
-				Vector2 currentPixel = new Vector2(AppController.getRWidth(fingerClicked.x) - dummyTexture.width/2 + x, AppController.getRWidth(fingerClicked.y) - dummyTexture.height/2 + y);
+				// The click is scaled back to texture pixels, and dummyTexture is centred on it.
+				Vector2 currentPixel = new Vector2(AppController.getRWidth(fingerClicked.x) - dummyTexture.width/2 + x, AppController.getRHeight(fingerClicked.y) - dummyTexture.height/2 + y);
 				// Transparent pixels in dummyTexture mark the bite shape; texels on row or column
 				// 0 are never erased because of the > 0 checks.
 				if(dummyTexture.GetPixel(x, y).a == 0 && currentPixel.x < maskedSprite.width && currentPixel.x > 0 && currentPixel.y < maskedSprite.height && currentPixel.y > 0)

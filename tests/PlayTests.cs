@@ -71,7 +71,7 @@ public class PlayTests : Scene {
 	public void BiteClearsTheShapeUnderTheTapFromTheCandysOwnCopy()
 	{
 		Screen.width = 360;
-		Screen.height = 640;
+		Screen.height = 720;
 		Texture2D original = Candy(out Eating candy);
 		Engine.Tap(0.3f, 0.2f);
 		Texture2D eaten = candy.GetComponent<SpriteRenderer>().sprite.texture;

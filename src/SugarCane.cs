@@ -9,7 +9,7 @@ public class SugarCane : MonoBehaviour {
 	public GameObject hand;
 	SpriteRenderer rotateAnim;
 	public Sprite[] sprites;
-	int a=0,count;
+	int frame=0,count;
 	public int limitTouches;
 	public bool rotator;
 	public GameObject next;
@@ -44,13 +44,13 @@ public class SugarCane : MonoBehaviour {
 				next.SetActive(true);
 			}
 			// The animation frames cycle through sprites, wrapping from the last index back to 0.
-			rotateAnim.sprite = sprites [a];
-			if (a < sprites.Length - 1) {
-				a++;
+			rotateAnim.sprite = sprites [frame];
+			if (frame < sprites.Length - 1) {
+				frame++;
 			}
 			else
 			{
-				a=0;
+				frame=0;
 			}
 		}
 	}

@@ -4,7 +4,7 @@ public class Eating : MonoBehaviour {
 
 	public Texture2D dummyTexture;
 	Sprite originalSprite;
-	Texture2D originalSpriteTexture,originalTextureDummy,maskedSprite;
+	Texture2D originalSpriteTexture,originalTextureDummy,maskedTexture;
 	Color colorPixel;
 	bool detected;
 	// Use this for initialization
@@ -34,7 +34,7 @@ public class Eating : MonoBehaviour {
 		// this.
 		GetComponent<SpriteRenderer>().sprite = Sprite.Create(originalTextureDummy, originalSprite.rect, new Vector2(0.5f, 0.5f), 100f);
 		
-		maskedSprite = GetComponent<SpriteRenderer>().sprite.texture;
+		maskedTexture = GetComponent<SpriteRenderer>().sprite.texture;
 	}
 	// Update is called once per frame
 	void Update () {
@@ -106,7 +106,7 @@ public class Eating : MonoBehaviour {
 		Vector3 pos = Camera.main.WorldToScreenPoint(transform.position);
 		Vector2 spriteCenter = new Vector2(pos.x,pos.y);
 		// Screen-space bottom-left of the sprite: the centre minus half the scaled texture size.
-		Vector2 textureBottomLeft = new Vector2(spriteCenter.x - AppController.getMWidth(maskedSprite.width)/2, spriteCenter.y - AppController.getMHeight(maskedSprite.height)/2);
+		Vector2 textureBottomLeft = new Vector2(spriteCenter.x - AppController.getMWidth(maskedTexture.width)/2, spriteCenter.y - AppController.getMHeight(maskedTexture.height)/2);
 		Vector2 fingerClicked = new Vector2(touchPos.x - textureBottomLeft.x, touchPos.y - textureBottomLeft.y);
 		
 		for(int x = 0; x < dummyTexture.width; x++)
@@ -117,15 +117,15 @@ public class Eating : MonoBehaviour {
 				Vector2 currentPixel = new Vector2(AppController.getRWidth(fingerClicked.x) - dummyTexture.width/2 + x, AppController.getRHeight(fingerClicked.y) - dummyTexture.height/2 + y);
 				// Transparent pixels in dummyTexture mark the bite shape; texels on row or column
 				// 0 are never erased because of the > 0 checks.
-				if(dummyTexture.GetPixel(x, y).a == 0 && currentPixel.x < maskedSprite.width && currentPixel.x > 0 && currentPixel.y < maskedSprite.height && currentPixel.y > 0)
+				if(dummyTexture.GetPixel(x, y).a == 0 && currentPixel.x < maskedTexture.width && currentPixel.x > 0 && currentPixel.y < maskedTexture.height && currentPixel.y > 0)
 				{
-					colorPixel = maskedSprite.GetPixel(Mathf.FloorToInt(currentPixel.x), Mathf.FloorToInt(currentPixel.y));
+					colorPixel = maskedTexture.GetPixel(Mathf.FloorToInt(currentPixel.x), Mathf.FloorToInt(currentPixel.y));
 					colorPixel.a = 0;
-					maskedSprite.SetPixel(Mathf.FloorToInt(currentPixel.x), Mathf.FloorToInt(currentPixel.y), colorPixel);
+					maskedTexture.SetPixel(Mathf.FloorToInt(currentPixel.x), Mathf.FloorToInt(currentPixel.y), colorPixel);
 				}
 			}
 		}
 		// Apply uploads all SetPixel changes to the GPU once per bite.
-		maskedSprite.Apply();
+		maskedTexture.Apply();
 	}
 }

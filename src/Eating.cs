@@ -50,7 +50,7 @@ public class Eating : MonoBehaviour {
 								if(col[i] == GetComponent<Collider2D>())
 								{
 									
-										EatIt (new Vector2(Input.mousePosition.x, Input.mousePosition.y) );
+										EatIt (Input.mousePosition);
 									
 								detected = true;
 									break;
@@ -78,8 +78,7 @@ public class Eating : MonoBehaviour {
 		// Mouse input is used on non-Android platforms; detected is cleared on every frame without
 		// a new press.
 		if (Input.GetMouseButtonDown (0)  && Application.platform!=RuntimePlatform.Android) {
-			Vector3 touchPos1 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Vector2 touchPos = new Vector2(touchPos1.x,touchPos1.y);
+			Vector2 touchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			if(!detected)
 			{
 			Collider2D[] col = Physics2D.OverlapPointAll(touchPos);
@@ -88,7 +87,7 @@ public class Eating : MonoBehaviour {
 			if(col[i] == GetComponent<Collider2D>())
 			{
 				
-				EatIt (new Vector2(Input.mousePosition.x,Input.mousePosition.y));
+				EatIt (Input.mousePosition);
 				break;
 			}
 		}
@@ -103,8 +102,7 @@ public class Eating : MonoBehaviour {
 	}
 	void EatIt (Vector2 touchPos)
 	{
-		Vector3 pos = Camera.main.WorldToScreenPoint(transform.position);
-		Vector2 spriteCenter = new Vector2(pos.x,pos.y);
+		Vector2 spriteCenter = Camera.main.WorldToScreenPoint(transform.position);
 		// Screen-space bottom-left of the sprite: the centre minus half the scaled texture size.
 		Vector2 textureBottomLeft = new Vector2(spriteCenter.x - AppController.getMWidth(maskedTexture.width)/2, spriteCenter.y - AppController.getMHeight(maskedTexture.height)/2);
 		Vector2 fingerClicked = new Vector2(touchPos.x - textureBottomLeft.x, touchPos.y - textureBottomLeft.y);

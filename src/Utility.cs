@@ -12,8 +12,7 @@ public class Utility {
 	// Touch 0 in world units.
 	public static Vector2 getPositionVector2()
 	{
-		Vector3 touchPos=Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-		return new Vector2(touchPos.x,touchPos.y);
+		return Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 	}
 	// True on the frame a touch begins with this collider topmost under it.
 	public static bool isClicked_2D(Collider2D collider)

@@ -28,8 +28,7 @@ public class QuitGame : MonoBehaviour {
 	}
 	void Clicked()
 	{
-		// Parent objects are switched off first and then the others are switched on; the flags
-		// come from the shown calls.
+		// Parent objects are switched off first and then the others are switched on.
 		AppController.ButtonsOff(parent,false);
 		AppController.ButtonsOff(all,true);
 		
